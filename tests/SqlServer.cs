@@ -1,0 +1,38 @@
+using System.Net;
+using System.Net.Sockets;
+using System.IO;
+using Brarelor.DsTools;
+using Brarelor.DsTools.Ucw;
+using Xunit;
+
+namespace Tests
+{
+    public class SqlServerTests
+    {
+        [Fact]
+        public void SqlSourceReadsTableThroughStandIn()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            string folder = Path.GetDirectoryName(Setup.Csv());
+            File.WriteAllLines(Path.Combine(folder, "Staff.dbo.People.csv"), new[] { "Given,Family,Job", "Ada,Lovelace,Analyst", "Alan,Turing,Engineer" });
+            Setup.StartServer(() => SqlServerStandIn.Program.Main(new[] { port.ToString(), folder }), port);
+
+            Settings.WriteString("mssql-server", "127.0.0.1," + port);
+            Settings.WriteString("mssql-database", "Staff");
+            Settings.WriteString("mssql-table", "dbo.People");
+            Settings.WriteBool("mssql-integratedauth", false);
+            Settings.WriteBool("mssql-unpwauth", true);
+            IUcwDataSource sql = Setup.Source("Microsoft SQL Server Database");
+            sql.GetSelectionInterface();
+
+            Assert.Equal(new[] { "Given", "Family", "Job" }, sql.GetColumnIdentifiers());
+            UcwSourceRecord[] records = sql.GetRecords(new UcwSourceRecord { Forename = "Given", Surname = "Family", Fullname = "", Title = "Job" });
+            Assert.Equal(2, sql.GetRecordCount());
+            Assert.Equal("Alan Turing", records[1].Fullname);
+            Assert.Equal("Analyst", records[0].Title);
+        }
+    }
+}
