@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.DirectoryServices;
 using System.IO;
 using System.Linq;
@@ -87,8 +88,12 @@ namespace Tests
         [Fact]
         public void RegistrationIsRefusedForTheDomainSid()
         {
-            Setup.StartServer(() => ActivationServer.Program.Main(), 5512);
-            RegistrationResult result = new ProductActivator().SimpleRegistration("ANY-KEY", "UCW", IdentifierType.DomainIdentifier);
+            RegistrationResult result;
+            using (Process server = Setup.StartServer("ActivationServer.exe", 5512))
+            {
+                result = new ProductActivator().SimpleRegistration("ANY-KEY", "UCW", IdentifierType.DomainIdentifier);
+                server.Kill();
+            }
             Assert.False(result.Registered);
             Assert.Equal("The product key is not valid for UCW on S-1-5-21-1004336348-1177238915-682003330.", result.Message);
         }

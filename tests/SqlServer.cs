@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
 using System.IO;
@@ -18,7 +19,7 @@ namespace Tests
             free.Stop();
             string folder = Path.GetDirectoryName(Setup.Csv());
             File.WriteAllLines(Path.Combine(folder, "Staff.dbo.People.csv"), new[] { "Given,Family,Job", "Ada,Lovelace,Analyst", "Alan,Turing,Engineer" });
-            Setup.StartServer(() => SqlServerStandIn.Program.Main(new[] { port.ToString(), folder }), port);
+            Process server = Setup.StartServer("SqlServerStandIn.exe", port, port + " \"" + folder + "\"");
 
             Settings.WriteString("mssql-server", "127.0.0.1," + port);
             Settings.WriteString("mssql-database", "Staff");
@@ -33,6 +34,7 @@ namespace Tests
             Assert.Equal(2, sql.GetRecordCount());
             Assert.Equal("Alan Turing", records[1].Fullname);
             Assert.Equal("Analyst", records[0].Title);
+            server.Kill();
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
@@ -47,21 +48,25 @@ namespace Tests
             return csv;
         }
 
-        public static void StartServer(ThreadStart main, int port)
+        /// <summary>
+        /// Starts a stand-in program of bin/ and waits until it listens on the port.
+        /// </summary>
+        public static Process StartServer(string program, int port, string arguments = "")
         {
-            new Thread(main) { IsBackground = true }.Start();
+            Process server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, program) + "\" " + arguments) { UseShellExecute = false });
             for (int i = 0; i < 100; i++)
             {
                 try
                 {
                     new TcpClient("127.0.0.1", port).Close();
-                    return;
+                    return server;
                 }
                 catch (SocketException)
                 {
                     Thread.Sleep(100);
                 }
             }
+            return server;
         }
     }
 

@@ -30,6 +30,9 @@ namespace Brarelor.Activation
 			IActivatorService cs = c.CreateChannel(new EndpointAddress("net.tcp://activate.vendor.example:5512/Activate"));
 
             RegistrationResult r = cs.RegisterProduct(ProductCode, ProductKey, GetIdentifier(IDType));
+            // Mono's WCF client leaves an ambient transaction on the calling thread, which SqlClient
+            // would later try to enlist in.
+            System.Transactions.Transaction.Current = null;
 			return r;
 		}
 
