@@ -89,9 +89,13 @@ namespace Tests
         public void RegistrationIsRefusedForTheDomainSid()
         {
             RegistrationResult result;
-            using (Process server = Setup.StartServer("ActivationServer.exe", 5512))
+            Process server = Setup.StartServer("ActivationServer.exe", 5512);
+            try
             {
                 result = new ProductActivator().SimpleRegistration("ANY-KEY", "UCW", IdentifierType.DomainIdentifier);
+            }
+            finally
+            {
                 server.Kill();
             }
             Assert.False(result.Registered);

@@ -2,7 +2,7 @@ using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
 using System.IO;
-using Brarelor.DsTools;
+using System.Windows.Forms;
 using Brarelor.DsTools.Ucw;
 using Xunit;
 
@@ -21,20 +21,24 @@ namespace Tests
             File.WriteAllLines(Path.Combine(folder, "Staff.dbo.People.csv"), new[] { "Given,Family,Job", "Ada,Lovelace,Analyst", "Alan,Turing,Engineer" });
             Process server = Setup.StartServer("SqlServerStandIn.exe", port, port + " \"" + folder + "\"");
 
-            Settings.WriteString("mssql-server", "127.0.0.1," + port);
-            Settings.WriteString("mssql-database", "Staff");
-            Settings.WriteString("mssql-table", "dbo.People");
-            Settings.WriteBool("mssql-integratedauth", false);
-            Settings.WriteBool("mssql-unpwauth", true);
             IUcwDataSource sql = Setup.Source("Microsoft SQL Server Database");
-            sql.GetSelectionInterface();
-
-            Assert.Equal(new[] { "Given", "Family", "Job" }, sql.GetColumnIdentifiers());
-            UcwSourceRecord[] records = sql.GetRecords(new UcwSourceRecord { Forename = "Given", Surname = "Family", Fullname = "", Title = "Job" });
-            Assert.Equal(2, sql.GetRecordCount());
-            Assert.Equal("Alan Turing", records[1].Fullname);
-            Assert.Equal("Analyst", records[0].Title);
-            server.Kill();
+            UserControl ui = sql.GetSelectionInterface();
+            ui.Controls["textBoxServer"].Text = "127.0.0.1," + port;
+            ui.Controls["textBoxDatabase"].Text = "Staff";
+            ui.Controls["textBoxTable"].Text = "dbo.People";
+            ((RadioButton)ui.Controls["radioUserPass"]).Checked = true;
+            try
+            {
+                Assert.Equal(new[] { "Given", "Family", "Job" }, sql.GetColumnIdentifiers());
+                UcwSourceRecord[] records = sql.GetRecords(new UcwSourceRecord { Forename = "Given", Surname = "Family", Fullname = "", Title = "Job" });
+                Assert.Equal(2, sql.GetRecordCount());
+                Assert.Equal("Alan Turing", records[1].Fullname);
+                Assert.Equal("Analyst", records[0].Title);
+            }
+            finally
+            {
+                server.Kill();
+            }
         }
     }
 }

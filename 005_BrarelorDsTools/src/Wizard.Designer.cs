@@ -72,6 +72,8 @@ namespace Brarelor.DsTools {
             // 
             // Wizard
             // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(664, 465);
             this.Controls.Add(this.labelTitle);
             this.Controls.Add(this.labelText);

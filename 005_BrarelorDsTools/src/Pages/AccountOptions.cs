@@ -1,3 +1,6 @@
+using System.DirectoryServices;
+using System.Windows.Forms;
+
 namespace Brarelor.DsTools.Pages
 {
     /// <summary>
@@ -21,6 +24,11 @@ namespace Brarelor.DsTools.Pages
 
         public override bool NextClicked()
         {
+            if (!checkBoxLocationDs.Checked && !DirectoryEntry.Exists(textBoxLocation.Text))
+            {
+                MessageBox.Show("The location " + textBoxLocation.Text + " does not exist.");
+                return false;
+            }
             Processor.BaseDn = checkBoxLocationDs.Checked ? "DS" : textBoxLocation.Text;
             Processor.GenerateUsernames = !radioUsernameDs.Checked;
             Processor.ScriptUsernames = radioUsernameScript.Checked;

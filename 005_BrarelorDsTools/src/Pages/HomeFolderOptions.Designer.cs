@@ -32,9 +32,9 @@ namespace Brarelor.DsTools.Pages {
             // 
             // textBoxHomeLocation
             // 
-            this.textBoxHomeLocation.Location = new System.Drawing.Point(230, 13);
+            this.textBoxHomeLocation.Location = new System.Drawing.Point(290, 13);
             this.textBoxHomeLocation.Name = "textBoxHomeLocation";
-            this.textBoxHomeLocation.Size = new System.Drawing.Size(385, 20);
+            this.textBoxHomeLocation.Size = new System.Drawing.Size(325, 20);
             // 
             // checkBoxUserRights
             // 
@@ -45,7 +45,7 @@ namespace Brarelor.DsTools.Pages {
             // 
             // comboUserRights
             // 
-            this.comboUserRights.Location = new System.Drawing.Point(230, 43);
+            this.comboUserRights.Location = new System.Drawing.Point(290, 43);
             this.comboUserRights.Name = "comboUserRights";
             this.comboUserRights.Size = new System.Drawing.Size(150, 21);
             this.comboUserRights.Items.AddRange(new object[] {

@@ -145,7 +145,7 @@ namespace Brarelor.DsTools.Pages {
             this.groupBoxPasswords.Controls.Add(this.checkBoxLower);
             this.groupBoxPasswords.Controls.Add(this.checkBoxUpper);
             this.groupBoxPasswords.Controls.Add(this.checkBoxDigits);
-            this.Controls.Add(this.checkBoxSymbols);
+            this.groupBoxPasswords.Controls.Add(this.checkBoxSymbols);
             this.groupBoxPasswords.Controls.Add(this.radioPasswordScript);
             this.groupBoxPasswords.Controls.Add(this.textBoxPasswordScript);
             this.Controls.Add(this.checkBoxMustChange);
