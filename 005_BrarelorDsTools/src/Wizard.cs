@@ -35,7 +35,7 @@ namespace Brarelor.DsTools
         }
 
         /// <summary>
-        /// Past the last page the wizard closes.
+        /// Past the last page the wizard closes. A page that sets no text of its own shows none.
         /// </summary>
         private void ShowPage(int index)
         {
@@ -45,6 +45,7 @@ namespace Brarelor.DsTools
                 return;
             }
             current = index;
+            labelText.Text = "";
             panelPage.Controls.Clear();
             pages[index].Dock = DockStyle.Fill;
             panelPage.Controls.Add(pages[index]);
