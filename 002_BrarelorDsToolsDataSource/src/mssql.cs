@@ -134,14 +134,14 @@ namespace Brarelor.DsTools.DataSource
             {
                 try
                 {
-                    // Clearing first means a failed load leaves the table empty rather than
-                    // holding rows from the previous table.
-                    tbl.Clear();
+                    // Resetting first means a failed load leaves the table empty rather than
+                    // holding rows or columns from the previous table.
+                    tbl.Reset();
                     cnn.Open();
                     // Database and table are each bracket-quoted, so "Sales.dbo.Users" becomes
-                    // [Sales].[dbo].[Users], a three-part name that only works when the table text
-                    // carries its own schema.
-                    using (SqlCommand cmd = new SqlCommand("SELECT * FROM " + QuoteName(UI.Database) + "." + QuoteName(UI.Table), cnn))
+                    // [Sales].[dbo].[Users]; a table without a schema, "Users", becomes
+                    // [Sales]..[Users], in the default schema.
+                    using (SqlCommand cmd = new SqlCommand("SELECT * FROM " + QuoteName(UI.Database) + (UI.Table.Contains(".") ? "." : "..") + QuoteName(UI.Table), cnn))
                     {
                         using (SqlDataAdapter sda = new SqlDataAdapter(cmd))
                         {

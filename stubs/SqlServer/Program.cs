@@ -134,8 +134,8 @@ namespace SqlServerStandIn
         }
 
         /// <summary>
-        /// SELECT * FROM a name of bracketed parts: one NVARCHAR column per column of its file, one row per
-        /// further line.
+        /// SELECT * FROM a name of bracketed parts, where an empty schema ([db]..[table]) is dbo: one NVARCHAR
+        /// column per column of its file, one row per further line.
         /// </summary>
         private static byte[] Batch(byte[] message)
         {
@@ -143,7 +143,7 @@ namespace SqlServerStandIn
             string sql = Encoding.Unicode.GetString(message, headers, message.Length - headers).Trim();
             Match select = Regex.Match(sql, @"^SELECT \* FROM ((?:\[(?:[^\]]|\]\])*\]|\.)+)$", RegexOptions.IgnoreCase);
             if (!select.Success) return Error(102, "Only SELECT * FROM a table is served here.");
-            string name = string.Join(".", Regex.Matches(select.Groups[1].Value, @"\[((?:[^\]]|\]\])*)\]").Cast<Match>().Select(m => m.Groups[1].Value.Replace("]]", "]")));
+            string name = string.Join(".", Regex.Matches(select.Groups[1].Value.Replace("]..[", "].[dbo].["), @"\[((?:[^\]]|\]\])*)\]").Cast<Match>().Select(m => m.Groups[1].Value.Replace("]]", "]")));
             string file = Path.Combine(dataFolder, name + ".csv");
             if (!File.Exists(file)) return Error(208, "Invalid object name '" + name + "'.");
 
