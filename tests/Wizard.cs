@@ -142,6 +142,11 @@ namespace Tests
             records = csv.GetRecords(new UcwSourceRecord { Fullname = "Column 1" });
             Assert.Equal(new[] { "First", "Ada", "Alan" }, records.Select(r => r.Fullname));
             Assert.Equal(3, csv.GetRecordCount());
+
+            csv = Setup.CsvSource(Setup.Csv("Name,Email", "\"Hopper, Grace\",grace@example.test"), true);
+            records = csv.GetRecords(new UcwSourceRecord { Fullname = "Name", Mail = "Email" });
+            Assert.Equal("Hopper, Grace", records[0].Fullname);
+            Assert.Equal("grace@example.test", records[0].Mail);
         }
 
         [Fact]

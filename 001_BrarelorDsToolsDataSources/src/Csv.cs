@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using Brarelor.DsTools.Ucw;
 
@@ -22,7 +23,7 @@ namespace Brarelor.DsTools.DataSources
             // The whole file is read on every call, so a file changed after the columns were
             // listed is read afresh here, and an empty file fails at Lines[0].
             string[] Lines = File.ReadAllLines(theInterface.CsvFile);
-            string[] Headers = Lines[0].Split(',');
+            string[] Headers = SplitFields(Lines[0]);
             List<UcwSourceRecord> Records = new List<UcwSourceRecord>();
 
             // Without a header row the first line still sets the column count, so every row is
@@ -49,10 +50,9 @@ namespace Brarelor.DsTools.DataSources
                 {
                     Dictionary<string, string> FieldHeaders = new Dictionary<string, string>();
 
-                    // Fields are split on every comma with no quoting, so a comma inside a value
-                    // shifts later fields, and a row with more fields than the first line throws
-                    // on Headers[i].
-                    string[] Fields = line.Split(',');
+                    // Fields are split on the commas outside double quotes, so a quoted value may
+                    // hold a comma; a row with more fields than the first line throws on Headers[i].
+                    string[] Fields = SplitFields(line);
                     for (int i = 0; i < Fields.Length; i++)
                     {
                         // Duplicate header names throw here, because a dictionary key may be added
@@ -113,14 +113,14 @@ namespace Brarelor.DsTools.DataSources
 
             if (theInterface.HeaderRows == true)
             {
-                foreach (string s in Lines[0].Split(','))
+                foreach (string s in SplitFields(Lines[0]))
                 {
                     Columns.Add(s);
                 }
             }
             else
             {
-                string[] Fields = Lines[0].Split(',');
+                string[] Fields = SplitFields(Lines[0]);
                 for (int i = 0; i < Fields.Length; i++)
                 {
                     Columns.Add("Column " + (i + 1));
@@ -128,6 +128,40 @@ namespace Brarelor.DsTools.DataSources
             }
 
             return Columns.ToArray();
+        }
+
+        /// <summary>
+        /// Splits one line on the commas outside double quotes; the quotes around a value are dropped,
+        /// and two quotes inside one stand for a quote, so "Doe, ""JD"" Jane" gives Doe, "JD" Jane.
+        /// </summary>
+        private static string[] SplitFields(string line)
+        {
+            List<string> Fields = new List<string>();
+            StringBuilder Field = new StringBuilder();
+            bool Quoted = false;
+            for (int i = 0; i < line.Length; i++)
+            {
+                if (line[i] == '"' && Quoted && i + 1 < line.Length && line[i + 1] == '"')
+                {
+                    Field.Append('"');
+                    i++;
+                }
+                else if (line[i] == '"')
+                {
+                    Quoted = !Quoted;
+                }
+                else if (line[i] == ',' && !Quoted)
+                {
+                    Fields.Add(Field.ToString());
+                    Field.Clear();
+                }
+                else
+                {
+                    Field.Append(line[i]);
+                }
+            }
+            Fields.Add(Field.ToString());
+            return Fields.ToArray();
         }
 
         public override bool PerformDataMapping
