@@ -119,11 +119,20 @@ namespace Tests
         }
 
         [Fact]
-        public void PrepareRecordRefusesRecordWithoutUsername()
+        public void PrepareRecordRefusesRecordWithoutUsernameOrPassword()
         {
             Processor.GenerateUsernames = false;
             Exception ex = Assert.Throws<Exception>(() => Processor.PrepareRecord(Person()));
             Assert.Equal("User Jane Doe does not have a username and no generation method was chosen.", ex.Message);
+
+            UcwSourceRecord record = Person();
+            record.Username = "jdoe";
+            Processor.GeneratePasswords = true;
+            Processor.ScriptPasswords = true;
+            Processor.PasswordGenerationScript = Path.GetTempFileName();
+            File.WriteAllText(Processor.PasswordGenerationScript, "user.Surname + '!'");
+            ex = Assert.Throws<Exception>(() => Processor.PrepareRecord(record));
+            Assert.StartsWith("User Jane Doe does not have a password: the password script failed. ", ex.Message);
         }
 
         [Fact]

@@ -80,7 +80,7 @@ namespace Brarelor.DsTools
         /// <summary>
         /// Applies the wizard settings to one source record and fills in its username and password.
         /// It changes the record passed in and returns that same object. Throws when a record has
-        /// no username or password and no way to make one was chosen.
+        /// no username or password and no way to make one was chosen, or its script fails.
         /// </summary>
         public static UcwSourceRecord PrepareRecord(UcwSourceRecord Record)
         {
@@ -125,8 +125,7 @@ namespace Brarelor.DsTools
                 else
                 {
                     // The script sees the record as "user", and its final value becomes the
-                    // username. A failing script or a non-string result is ignored and leaves the
-                    // earlier username in place.
+                    // username. A failing script or a non-string result refuses the record.
                     JintEngine engine = new JintEngine();
                     engine.SetParameter("user", Record);
                     try
@@ -134,9 +133,9 @@ namespace Brarelor.DsTools
                         object result = engine.Run(File.ReadAllText(UsernameGenerationScript));
                         Record.Username = (string)result;
                     }
-                    catch
+                    catch (Exception ex)
                     {
-
+                        throw new Exception("User " + Record.Fullname + " does not have a username: the username script failed. " + ex.Message);
                     }
                 }
             }
@@ -181,16 +180,16 @@ namespace Brarelor.DsTools
                 else
                 {
                     // This engine is given no record, so the script cannot read user fields.
-                    // Failures are ignored and leave the existing password.
+                    // A failing script or a non-string result refuses the record.
                     JintEngine engine = new JintEngine();
                     try
                     {
                         object result = engine.Run(File.ReadAllText(PasswordGenerationScript));
                         Record.Password = (string)result;
                     }
-                    catch
+                    catch (Exception ex)
                     {
-
+                        throw new Exception("User " + Record.Fullname + " does not have a password: the password script failed. " + ex.Message);
                     }
                 }
             }
