@@ -65,6 +65,8 @@ namespace Tests
             Assert.Equal("512", Attribute("Jane Doe", "userAccountControl"));
             Assert.Equal("JSmith1", Attribute("John Smith 1", "sAMAccountName"));
             Assert.Contains("CN=John Smith 1," + Staff, (object[])Attribute("Helpdesk", "member"));
+            Assert.Empty(Run("Doe, Jane"));
+            Assert.Equal("DJane", Attribute("Doe\\, Jane", "sAMAccountName"));
 
             Processor.CollisionAppendNumber = false;
             Processor.CollisionIgnore = true;
@@ -74,6 +76,9 @@ namespace Tests
 
             Processor.PasswordManual = "short";
             Assert.Contains("Ann Lee: Unable to set password.  It may not meet complexity requirements on the domain.", Run("Ann Lee"));
+
+            Processor.BaseDn = "LDAP://OU=Gone,DC=example,DC=test";
+            Assert.Equal(new[] { "Ann Lee: Failed to bind to the directory service. There is no such object on the server." }, Run("Ann Lee"));
         }
 
         [Fact]

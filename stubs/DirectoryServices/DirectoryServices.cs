@@ -129,10 +129,19 @@ namespace System.DirectoryServices
             if (isNew)
             {
                 if (entries.ContainsKey(Dn)) throw new COMException("The object already exists.");
-                if (!entries.ContainsKey(Dn.Substring(Dn.IndexOf(',') + 1))) throw Ldif.NoSuchObject();
+                // The parent follows the first comma that no backslash escapes.
+                if (!entries.ContainsKey(Dn.Substring(Regex.Match(Dn, @"^(?:\\.|[^\\,])*,").Length))) throw Ldif.NoSuchObject();
                 entries[Dn] = stored = Ldif.NewAttributes();
             }
             else if (!entries.TryGetValue(Dn, out stored)) throw Ldif.NoSuchObject();
+
+            // As the domain does, an account is enabled (no ACCOUNTDISABLE flag, 2) only once it has a password.
+            PropertyValueCollection control;
+            if (Properties.Values.TryGetValue("userAccountControl", out control) && control.Value != null
+                && (Convert.ToInt32(control.Value) & 2) == 0 && !stored.ContainsKey("userPassword"))
+            {
+                throw new COMException("Unable to update the password. The value provided for the new password does not meet the length, complexity, or history requirements of the domain.");
+            }
 
             foreach (var p in Properties.Values)
             {
