@@ -46,7 +46,7 @@ namespace Tests
             Processor.Records = names.Select(n => Processor.PrepareRecord(new UcwSourceRecord { Forename = n.Split(' ')[0], Surname = n.Split(' ')[1], Fullname = n, Mail = "%username%@example.test" })).ToArray();
             Progress page = new Progress();
             page.ActivePage();
-            return ((ListView)page.Controls["listBox1"]).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+            return ((ListView)page.Controls["listView1"]).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
         }
 
         private static object Attribute(string cn, string name)

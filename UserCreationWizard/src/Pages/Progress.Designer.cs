@@ -12,7 +12,7 @@ namespace Brarelor.DsTools.Pages {
         private void InitializeComponent() {
             this.progressBar1 = new System.Windows.Forms.ProgressBar();
             this.label1 = new System.Windows.Forms.Label();
-            this.listBox1 = new System.Windows.Forms.ListView();
+            this.listView1 = new System.Windows.Forms.ListView();
             this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
             this.SuspendLayout();
             // 
@@ -30,16 +30,16 @@ namespace Brarelor.DsTools.Pages {
             this.label1.Size = new System.Drawing.Size(598, 20);
             this.label1.TabIndex = 1;
             // 
-            // listBox1
+            // listView1
             // 
-            this.listBox1.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.listView1.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.columnHeader1});
-            this.listBox1.Location = new System.Drawing.Point(24, 106);
-            this.listBox1.Name = "listBox1";
-            this.listBox1.Size = new System.Drawing.Size(598, 216);
-            this.listBox1.TabIndex = 2;
-            this.listBox1.UseCompatibleStateImageBehavior = false;
-            this.listBox1.View = System.Windows.Forms.View.Details;
+            this.listView1.Location = new System.Drawing.Point(24, 106);
+            this.listView1.Name = "listView1";
+            this.listView1.Size = new System.Drawing.Size(598, 216);
+            this.listView1.TabIndex = 2;
+            this.listView1.UseCompatibleStateImageBehavior = false;
+            this.listView1.View = System.Windows.Forms.View.Details;
             // 
             // columnHeader1
             // 
@@ -50,7 +50,7 @@ namespace Brarelor.DsTools.Pages {
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.listBox1);
+            this.Controls.Add(this.listView1);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.progressBar1);
             this.Name = "Progress";
@@ -60,7 +60,7 @@ namespace Brarelor.DsTools.Pages {
 
         private System.Windows.Forms.ProgressBar progressBar1;
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.ListView listBox1;
+        private System.Windows.Forms.ListView listView1;
         private System.Windows.Forms.ColumnHeader columnHeader1;
     }
 }
