@@ -130,8 +130,7 @@ namespace Brarelor.DsTools
                     engine.SetParameter("user", Record);
                     try
                     {
-                        object result = engine.Run(File.ReadAllText(UsernameGenerationScript));
-                        Record.Username = (string)result;
+                        Record.Username = (string)engine.Run(File.ReadAllText(UsernameGenerationScript));
                     }
                     catch (Exception ex)
                     {
@@ -184,8 +183,7 @@ namespace Brarelor.DsTools
                     JintEngine engine = new JintEngine();
                     try
                     {
-                        object result = engine.Run(File.ReadAllText(PasswordGenerationScript));
-                        Record.Password = (string)result;
+                        Record.Password = (string)engine.Run(File.ReadAllText(PasswordGenerationScript));
                     }
                     catch (Exception ex)
                     {
